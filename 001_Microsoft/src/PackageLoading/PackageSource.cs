@@ -1,0 +1,452 @@
+using SSIS.Test.Dts;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Xml;
+using System.Xml.Linq;
+using Microsoft.SqlServer.Dts.Runtime;
+using Package = Microsoft.SqlServer.Dts.Runtime.Package;
+
+namespace PackageLoading
+{
+	[LicenseProvider(typeof(ProductLicenseProvider))]
+	internal sealed partial class PackageSource
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		static PackageSource()
+		{
+			// Runs once per type; if validation throws, the type fails to initialize and every
+			// later use of it throws.
+			LicenseManager.Validate(typeof(PackageSource));
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private PackageSource(string name, SourceKind kind)
+		{
+			packagesById = new Dictionary<string, object>();
+			packagesByFileName = new Dictionary<string, object>();
+			Name = name;
+			sourceKind = kind;
+		}
+
+		public string Name
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return name;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				name = value;
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public int GetPackageCount()
+		{
+			return packageCount;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static PackageSource Open(string name, string sourcePath, string packageFileName)
+		{
+			// At least one of the source path and the package file name must be given.
+			if (string.IsNullOrEmpty(sourcePath) && string.IsNullOrEmpty(packageFileName))
+			{
+				throw new ArgumentException(MessageTable.u5x2nWLUAb(12104));
+			}
+			// The extension comparison is case-sensitive, so an extension that differs only in
+			// case is rejected.
+			bool flag = !string.IsNullOrEmpty(packageFileName) && Path.GetExtension(packageFileName) != MessageTable.u5x2nWLUAb(12200);
+			if (flag)
+			{
+				throw new ArgumentException(MessageTable.u5x2nWLUAb(12214) + packageFileName + MessageTable.u5x2nWLUAb(7014));
+			}
+			PackageSource source;
+			// A path with this suffix is read as a project archive; any other path is treated as a
+			// folder.
+			if (sourcePath.EndsWith(MessageTable.u5x2nWLUAb(12330)))
+			{
+				// Project archives cannot be loaded when the runtime uses the Sql2008 package
+				// format.
+				bool flag2 = RuntimeVersion.Version == PackageFormatVersion.Sql2008;
+				if (flag2)
+				{
+					throw new ArgumentException(MessageTable.u5x2nWLUAb(12346));
+				}
+				source = new PackageSource(name, SourceKind.Project);
+				byte[] array = File.ReadAllBytes(sourcePath);
+				source.projectBytes = array;
+				source.LoadProjectPackages(packageFileName);
+			}
+			else
+			{
+				source = new PackageSource(name, SourceKind.Folder);
+				IEnumerable<string> enumerable;
+				if (!string.IsNullOrEmpty(packageFileName))
+				{
+					// Only the file name part of packageFileName is used, joined to sourcePath;
+					// any directory part is dropped.
+					string fileName = Path.GetFileName(packageFileName);
+					string path = Path.Combine(sourcePath, fileName);
+					enumerable = new string[1] { path };
+				}
+				else
+				{
+					// Directory.GetFiles searches the top folder only, so subfolders are not
+					// scanned.
+					enumerable = Directory.GetFiles(sourcePath, MessageTable.u5x2nWLUAb(12564));
+				}
+				IEnumerable<string> enumerable2 = enumerable;
+				foreach (string text in enumerable2)
+				{
+					source.AddPackageFile(text);
+				}
+			}
+			// The count comes from the id index, so it counts packages with distinct ids.
+			source.packageCount = source.packagesById.Count;
+			return source;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public DtsPackage LoadPackageById(string id)
+		{
+			// There is no key check here, so an unknown id makes the dictionary lookup throw
+			// KeyNotFoundException; for a project source the scan throws instead.
+			switch (sourceKind)
+			{
+			case SourceKind.PackageStore:
+			{
+				PackageInfo packageInfo = (PackageInfo)packagesById[id];
+				string filePath = packageInfo.Folder + MessageTable.u5x2nWLUAb(12580) + packageInfo.Name;
+				return DtsPackage.NRH6kt7Oc6(filePath, packagePassword);
+			}
+			case SourceKind.SqlServer:
+			{
+				PackageInfo packageInfo2 = (PackageInfo)packagesById[id];
+				string filePath2 = packageInfo2.Folder + MessageTable.u5x2nWLUAb(12580) + packageInfo2.Name;
+				return DtsPackage.PuL6wK08gx(filePath2, packagePassword, serverUserName, serverPassword);
+			}
+			case SourceKind.Project:
+				return LoadProjectPackageById(id);
+			case SourceKind.Folder:
+			{
+				XDocument doc = (XDocument)packagesById[id];
+				return DtsPackage.xX66hihZpt(doc);
+			}
+			default:
+				throw new ArgumentException(string.Format(MessageTable.u5x2nWLUAb(12586), id));
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public DtsPackage LoadPackageByFileName(string fileName)
+		{
+			bool flag = string.IsNullOrEmpty(fileName);
+			if (flag)
+			{
+				throw new ArgumentException(MessageTable.u5x2nWLUAb(12646), MessageTable.u5x2nWLUAb(3484));
+			}
+			// Unknown names are rejected up front, so callers get an ArgumentException naming the
+			// file rather than a lookup failure.
+			bool flag2 = !packagesByFileName.ContainsKey(fileName);
+			if (flag2)
+			{
+				throw new ArgumentException(string.Format(MessageTable.u5x2nWLUAb(12726), fileName));
+			}
+			switch (sourceKind)
+			{
+			case SourceKind.PackageStore:
+			{
+				PackageInfo packageInfo = (PackageInfo)packagesByFileName[fileName];
+				string filePath = packageInfo.Folder + MessageTable.u5x2nWLUAb(12580) + packageInfo.Name;
+				return DtsPackage.NRH6kt7Oc6(filePath, packagePassword);
+			}
+			case SourceKind.SqlServer:
+			{
+				PackageInfo packageInfo2 = (PackageInfo)packagesByFileName[fileName];
+				string filePath2 = packageInfo2.Folder + MessageTable.u5x2nWLUAb(12580) + packageInfo2.Name;
+				return DtsPackage.PuL6wK08gx(filePath2, packagePassword, serverUserName, serverPassword);
+			}
+			case SourceKind.Project:
+				return LoadProjectPackageByStreamName(fileName);
+			case SourceKind.Folder:
+			{
+				XDocument doc = (XDocument)packagesByFileName[fileName];
+				return DtsPackage.xX66hihZpt(doc);
+			}
+			default:
+				throw new ArgumentException(string.Format(MessageTable.u5x2nWLUAb(12798), fileName));
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public IEnumerable<XDocument> GetDocuments()
+		{
+			// The cast is deferred and succeeds only when the stored values are XDocuments, as
+			// they are for folder and project sources.
+			return packagesByFileName.Values.Cast<XDocument>();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void AddPackageFile(string filePath)
+		{
+			bool flag = ReferenceEquals(filePath, null);
+			if (flag)
+			{
+				throw new ArgumentNullException(MessageTable.u5x2nWLUAb(4874));
+			}
+			string fileName = Path.GetFileName(filePath);
+			bool flag2 = string.IsNullOrEmpty(fileName);
+			if (flag2)
+			{
+				throw new ArgumentException(MessageTable.u5x2nWLUAb(12862));
+			}
+			XDocument xDocument;
+			// DTDs are prohibited and no resolver is set, so a package file with a DOCTYPE fails
+			// to load and no external entities are fetched.
+			XmlReaderSettings settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
+			using (XmlReader reader = XmlReader.Create(filePath, settings))
+			{
+				xDocument = XDocument.Load(reader);
+			}
+			bool flag3 = ReferenceEquals(xDocument, null);
+			if (flag3)
+			{
+				throw new InvalidOperationException(string.Format(MessageTable.u5x2nWLUAb(13060), filePath));
+			}
+			// Dictionary.Add throws on a second file with the same name, so each file name is
+			// indexed once.
+			packagesByFileName.Add(fileName, xDocument);
+			bool flag4 = ReferenceEquals(xDocument.Root, null);
+			if (flag4)
+			{
+				throw new InvalidOperationException(MessageTable.u5x2nWLUAb(13130));
+			}
+			string text = DtsPackage.SIi6GRveFE(xDocument);
+			// Two files with the same package id are rejected, so both indexes stay one-to-one in
+			// folder mode.
+			bool flag5 = packagesById.ContainsKey(text);
+			if (flag5)
+			{
+				string message = string.Format(MessageTable.u5x2nWLUAb(13206), fileName, text);
+				throw new InvalidOperationException(message);
+			}
+			packagesById.Add(text, xDocument);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private DtsPackage LoadProjectPackageByStreamName(string streamName)
+		{
+			PackageNameFilter filter = new PackageNameFilter();
+			filter.name = streamName;
+			bool flag = projectBytes == null;
+			if (flag)
+			{
+				throw new InvalidOperationException(MessageTable.u5x2nWLUAb(13444));
+			}
+			Project project = OpenProject();
+			// Matches the first item whose StreamName equals the requested name exactly.
+			PackageItem packageItem = project.PackageItems.FirstOrDefault(filter.MatchesStreamName);
+			bool flag2 = packageItem == null;
+			if (flag2)
+			{
+				throw new InvalidOperationException(string.Format(MessageTable.u5x2nWLUAb(13528), filter.name, project.Name));
+			}
+			// The item is loaded before its Package is read whenever its state is not Untouched; a
+			// null Package afterwards is an error.
+			bool flag3 = packageItem.State != PackageItemState.Untouched;
+			if (flag3)
+			{
+				packageItem.LoadPackage(null);
+			}
+			Package package = packageItem.Package;
+			bool flag4 = package == null;
+			if (flag4)
+			{
+				throw new Exception(string.Format(MessageTable.u5x2nWLUAb(13664), packageItem.StreamName, project.Name));
+			}
+			// A project connection is joined only when the package has no connection of the same
+			// name, so the package's own connection wins on a name clash.
+			foreach (ConnectionManagerItem connectionManagerItem in project.ConnectionManagerItems)
+			{
+				ConnectionManager connectionManager = connectionManagerItem.ConnectionManager;
+				bool flag5 = !package.Connections.Contains(connectionManager.Name);
+				if (flag5)
+				{
+					package.Connections.Join(connectionManager);
+				}
+			}
+			DtsPackage dtsPackage = DtsPackage.eUn6umYDiR(package);
+			dtsPackage.Project = DtsProject.hxMPPCu3dZ(project);
+			return dtsPackage;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private DtsPackage LoadProjectPackageById(string id)
+		{
+			bool flag = projectBytes == null;
+			if (flag)
+			{
+				throw new InvalidOperationException(MessageTable.u5x2nWLUAb(13444));
+			}
+			Project project = OpenProject();
+			Package package = null;
+			foreach (object obj in project.PackageItems)
+			{
+				PackageItem packageItem = (PackageItem)obj;
+				bool flag2 = packageItem == null;
+				if (flag2)
+				{
+					throw new InvalidOperationException(string.Format(MessageTable.u5x2nWLUAb(13790), project.Name));
+				}
+				bool flag3 = packageItem.State != PackageItemState.Untouched;
+				if (flag3)
+				{
+					packageItem.LoadPackage(null);
+				}
+				Package package2 = packageItem.Package;
+				bool flag4 = package2 == null;
+				if (flag4)
+				{
+					throw new Exception(string.Format(MessageTable.u5x2nWLUAb(13664), packageItem.StreamName, project.Name));
+				}
+				// The first item with a matching ID is used; every item before it is loaded while
+				// scanning.
+				bool flag5 = package2.ID == id;
+				if (flag5)
+				{
+					package = package2;
+					break;
+				}
+			}
+			bool flag6 = package == null;
+			if (flag6)
+			{
+				throw new Exception(string.Format(MessageTable.u5x2nWLUAb(13914), id, project.Name));
+			}
+			// A project connection is joined only when the package has no connection of the same
+			// name, so the package's own connection wins on a name clash.
+			foreach (ConnectionManagerItem connectionManagerItem in project.ConnectionManagerItems)
+			{
+				ConnectionManager connectionManager = connectionManagerItem.ConnectionManager;
+				bool flag7 = !package.Connections.Contains(connectionManager.Name);
+				if (flag7)
+				{
+					package.Connections.Join(connectionManager);
+				}
+			}
+			DtsPackage dtsPackage = DtsPackage.eUn6umYDiR(package);
+			dtsPackage.Project = DtsProject.hxMPPCu3dZ(project);
+			return dtsPackage;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private Project OpenProject()
+		{
+			// The project is reopened from the bytes read in Open on every call, so each load gets
+			// its own Project and later changes to the archive file are not seen.
+			Stream stream = new MemoryStream(projectBytes);
+			Project project = Project.OpenProject(stream);
+			foreach (object obj in project.ConnectionManagerItems)
+			{
+				ConnectionManagerItem connectionManagerItem = (ConnectionManagerItem)obj;
+				ConnectionManager connectionManager = connectionManagerItem.ConnectionManager;
+				string name = connectionManager.Name;
+			}
+			return project;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void LoadProjectPackages(string streamName)
+		{
+			bool flag = projectBytes == null;
+			if (flag)
+			{
+				throw new InvalidOperationException(MessageTable.u5x2nWLUAb(13444));
+			}
+			Project project = OpenProject();
+			bool flag2 = !string.IsNullOrEmpty(streamName);
+			bool flag3 = false;
+			foreach (object obj in project.PackageItems)
+			{
+				PackageItem packageItem = (PackageItem)obj;
+				// With no stream name every item is indexed; otherwise only items whose StreamName
+				// matches exactly, case included.
+				bool flag4 = !flag2 || !(packageItem.StreamName != streamName);
+				if (flag4)
+				{
+					flag3 = true;
+					bool flag5 = packageItem == null;
+					if (flag5)
+					{
+						throw new InvalidOperationException(string.Format(MessageTable.u5x2nWLUAb(13790), project.Name));
+					}
+					bool flag6 = packageItem.State != PackageItemState.Untouched;
+					if (flag6)
+					{
+						packageItem.LoadPackage(null);
+					}
+					Package package = packageItem.Package;
+					bool flag7 = package == null;
+					if (flag7)
+					{
+						throw new Exception(string.Format(MessageTable.u5x2nWLUAb(13664), packageItem.StreamName, project.Name));
+					}
+					string text;
+					package.SaveToXML(out text, null);
+					XDocument xDocument = XDocument.Parse(text);
+					packagesByFileName.Add(packageItem.StreamName, xDocument);
+					packagesById.Add(package.ID, xDocument);
+				}
+			}
+			// Throws only when a stream name was given and no item matched it.
+			bool flag8 = flag2 && !flag3;
+			if (flag8)
+			{
+				throw new ArgumentException(MessageTable.u5x2nWLUAb(14048) + streamName + MessageTable.u5x2nWLUAb(14098));
+			}
+		}
+
+		private readonly Dictionary<string, object> packagesById;
+
+		private readonly Dictionary<string, object> packagesByFileName;
+
+		private byte[] projectBytes;
+
+		private string serverUserName;
+
+		private string serverPassword;
+
+		private string packagePassword;
+
+		private readonly SourceKind sourceKind;
+
+		private int packageCount;
+
+		private string name;
+
+		[LicenseProvider(typeof(ProductLicenseProvider))]
+		private sealed class PackageNameFilter
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			static PackageNameFilter()
+			{
+				LicenseManager.Validate(typeof(PackageNameFilter));
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public bool MatchesStreamName(PackageItem pi)
+			{
+				return pi.StreamName == name;
+			}
+
+			public string name;
+		}
+	}
+}

@@ -1,0 +1,98 @@
+namespace XmlDictionaryConversion
+{
+	using System;
+	using System.Collections;
+	using System.ComponentModel;
+	using System.Windows.Forms;
+	using System.Management;
+	using System.Xml;
+	using System.Xml.Linq;
+	using System.Xml.XPath;
+	using System.Xml.Schema;
+	
+	[LicenseProvider(typeof(Licensing2.ComponentLicenseProvider))]
+	internal static class XmlDictionaryConverter
+	{
+		
+		/// <summary>
+		/// Delegates are cached lazily in unsynchronised static fields; a race only builds the same
+		/// delegate twice.
+		/// </summary>
+		private static System.Func<System.Collections.Generic.KeyValuePair<string, string>, System.Xml.Linq.XElement> _entrySelector;
+		
+		private static System.Func<System.Xml.Linq.XElement, string> _keySelector;
+		
+		private static System.Func<System.Xml.Linq.XElement, string> _valueSelector;
+		
+		/// <summary>
+		/// Writes each pair as an element with key and value attributes under one root; an empty
+		/// dictionary gives an empty root.
+		/// </summary>
+		public static string ToXmlString(System.Collections.Generic.Dictionary<string, string> data)
+		{
+			if (data == null)
+			{
+				throw new System.ArgumentNullException(StringResources.StringLookup.GetString(808));
+			}
+			System.Xml.Linq.XName rootName = (System.Xml.Linq.XName)StringResources.StringLookup.GetString(930);
+			System.Collections.Generic.Dictionary<string, string> entries = data;
+			if (_entrySelector == null)
+			{
+				_entrySelector = new System.Func<System.Collections.Generic.KeyValuePair<string, string>, System.Xml.Linq.XElement>(CreateEntryElement);
+			}
+			System.Xml.Linq.XElement root = new System.Xml.Linq.XElement(rootName, System.Linq.Enumerable.Select(entries, _entrySelector));
+			string xml = root.ToString();
+			return xml;
+		}
+		
+		public static System.Collections.Generic.Dictionary<string, string> FromXmlString(string xml)
+		{
+			// Both null and empty input throw ArgumentNullException.
+			if (string.IsNullOrEmpty(xml))
+			{
+				throw new System.ArgumentNullException(StringResources.StringLookup.GetString(966));
+			}
+			System.Xml.Linq.XElement root = System.Xml.Linq.XElement.Parse(xml);
+			// Descendants also finds entry elements nested below other elements, not only direct
+			// children.
+			System.Collections.Generic.IEnumerable<System.Xml.Linq.XElement> entries = root.Descendants((System.Xml.Linq.XName)StringResources.StringLookup.GetString(1108));
+			if (_keySelector == null)
+			{
+				_keySelector = new System.Func<System.Xml.Linq.XElement, string>(GetKey);
+			}
+			System.Func<System.Xml.Linq.XElement, string> keySelector = _keySelector;
+			if (_valueSelector == null)
+			{
+				_valueSelector = new System.Func<System.Xml.Linq.XElement, string>(GetValue);
+			}
+			// ToDictionary throws on a repeated key or on an entry with no key attribute; a
+			// missing value attribute gives a null value.
+			System.Collections.Generic.Dictionary<string, string> data = System.Linq.Enumerable.ToDictionary(entries, keySelector, _valueSelector);
+			return data;
+		}
+		
+		private static System.Xml.Linq.XElement CreateEntryElement(System.Collections.Generic.KeyValuePair<string, string> entry)
+		{
+			System.Xml.Linq.XAttribute keyAttribute = new System.Xml.Linq.XAttribute((System.Xml.Linq.XName)StringResources.StringLookup.GetString(8), entry.Key);
+			System.Xml.Linq.XAttribute valueAttribute = new System.Xml.Linq.XAttribute((System.Xml.Linq.XName)StringResources.StringLookup.GetString(1142), entry.Value);
+			return new System.Xml.Linq.XElement((System.Xml.Linq.XName)StringResources.StringLookup.GetString(1108), keyAttribute, valueAttribute);
+		}
+		
+		private static string GetKey(System.Xml.Linq.XElement element)
+		{
+			string key = (string)element.Attribute((System.Xml.Linq.XName)StringResources.StringLookup.GetString(8));
+			return key;
+		}
+		
+		private static string GetValue(System.Xml.Linq.XElement element)
+		{
+			string value = (string)element.Attribute((System.Xml.Linq.XName)StringResources.StringLookup.GetString(1142));
+			return value;
+		}
+		
+		static XmlDictionaryConverter()
+		{
+			LicenseManager.Validate(typeof(XmlDictionaryConverter));
+		}
+	}
+}
