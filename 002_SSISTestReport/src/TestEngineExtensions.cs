@@ -11,6 +11,7 @@ namespace SSIS.Test.Report
     using System.Windows.Markup;
 
     using SSIS.Test.Dts;
+    using SSIS.Test.Report.Resources;
 
     /// <summary>
     /// Extension methods for generating reports in various formats.

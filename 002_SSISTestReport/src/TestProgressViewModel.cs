@@ -233,6 +233,28 @@ namespace SSIS.Test.Report
             _testThread.Start();
         }
 
+        /// <summary>
+        /// Builds one row per unit test and runs the engine's tests on a thread of their own.
+        /// </summary>
+        public TestProgressViewModel(IUnitTestEngine engine)
+        {
+            _unitTestEngine = engine;
+            _unitTestEngine.TestStarted += OnUnitTestStarted;
+            _unitTestEngine.TestFinished += OnUnitTestFinished;
+            _unitTestEngine.EngineStateChanged += OnEngineStateChanged;
+            foreach (var unitTest in _unitTestEngine.UnitTests)
+                _testResults.Add(GetEmptyTestResultViewModel(unitTest));
+            TestsCount = _unitTestEngine.UnitTests.Count;
+            EngineState = _unitTestEngine.EngineState;
+            _testThread =
+                new Thread(() =>
+                {
+                    _unitTestEngine.ExecuteTests();
+                    CurrentTestIndex = TestsCount;
+                }) { Name = "Unit Engine Thread" };
+            _testThread.Start();
+        }
+
         private void SetCoverageData()
         {
             ReadOnlyCollection<RepositoryTestCoverage> testsCoverage;

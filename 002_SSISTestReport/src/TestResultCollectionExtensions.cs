@@ -7,6 +7,7 @@ using System.Text;
 using System.Windows;
 
 using SSIS.Test.Dts;
+using SSIS.Test.Report.Resources;
 
 namespace SSIS.Test.Report {
   /// <summary>

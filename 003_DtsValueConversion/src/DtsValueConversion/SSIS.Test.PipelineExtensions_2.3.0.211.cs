@@ -21,7 +21,7 @@ namespace DtsValueConversion {
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_NULL:
                     // A null-typed column gets a fixed resource text, while DT_EMPTY gets the
                     // empty string. SetBufferValue turns both column types back into a null.
-                    return ResourceStrings.GetString(0);
+                    return StringResources.StringLookup.GetString(0);
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_STR:
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_WSTR:
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_I2:

@@ -3,10 +3,8 @@ using System.Runtime.InteropServices;
 namespace Microsoft.SqlServer.Dts.Pipeline.Wrapper
 {
     /// <summary>
-    /// Embedded interop type; the TypeIdentifier scope and name must match the engine's type
-    /// library so it unifies with the real enum.
+    /// Interop type; numeric values must match the engine's type library.
     /// </summary>
-    [TypeIdentifier("D6FED816-380C-452C-B653-8379AD4F0D91", "Microsoft.SqlServer.Dts.Pipeline.Wrapper.DTSRowDisposition")]
     public enum DTSRowDisposition
     {
         RD_NotUsed = 0,

@@ -3,9 +3,8 @@ using System.Runtime.InteropServices;
 namespace Microsoft.SqlServer.Dts.Pipeline.Wrapper
 {
     /// <summary>
-    /// Embedded interop type; numeric values must match the engine's type library exactly.
+    /// Interop type; numeric values must match the engine's type library exactly.
     /// </summary>
-    [TypeIdentifier("D6FED816-380C-452C-B653-8379AD4F0D91", "Microsoft.SqlServer.Dts.Pipeline.Wrapper.DTSUsageType")]
     public enum DTSUsageType
     {
         UT_READONLY = 0,

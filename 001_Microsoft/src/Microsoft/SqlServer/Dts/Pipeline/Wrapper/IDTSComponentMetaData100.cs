@@ -5,12 +5,11 @@ using System.Runtime.InteropServices;
 namespace Microsoft.SqlServer.Dts.Pipeline.Wrapper
 {
     /// <summary>
-    /// COM interface embedded for interop; the Guid must equal the engine's interface ID or casts
+    /// COM interface for interop; the Guid must equal the engine's interface ID or casts
     /// from the engine's objects fail.
     /// </summary>
     [
     ComImport,
-    TypeIdentifier,
     Guid("A7260CEC-4F9E-422E-907B-1EE0671AA7E1")
     ]
     public interface IDTSComponentMetaData100 : IDTSObject100

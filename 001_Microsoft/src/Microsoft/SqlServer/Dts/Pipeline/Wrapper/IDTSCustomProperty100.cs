@@ -4,9 +4,9 @@ using System.Runtime.InteropServices;
 namespace Microsoft.SqlServer.Dts.Pipeline.Wrapper
 {
     /// <summary>
-    /// Guid and DispIds must match the engine's interface for the embedded type to bind.
+    /// Guid and DispIds must match the engine's interface for the interface to bind.
     /// </summary>
-    [ComImport, TypeIdentifier, Guid("B5DB168C-4886-47D6-9303-DDA8C90A7CC2")]
+    [ComImport, Guid("B5DB168C-4886-47D6-9303-DDA8C90A7CC2")]
     public interface IDTSCustomProperty100 : IDTSObject100
     {
         string Name { [DispId(13)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(13)] [param: In] [param: MarshalAs(UnmanagedType.BStr)] set; }

@@ -8,7 +8,7 @@ namespace Microsoft.SqlServer.Dts.Pipeline.Wrapper
     /// <summary>
     /// Collection interface; indexing and enumeration go through COM dispatch.
     /// </summary>
-    [ComImport, Guid("6572CF14-47A2-4D56-9D97-724519547028"), TypeIdentifier]
+    [ComImport, Guid("6572CF14-47A2-4D56-9D97-724519547028")]
     public interface IDTSCustomPropertyCollection100 : IEnumerable
     {
         /// <summary>

@@ -5,9 +5,9 @@ using System.ComponentModel;
 namespace Microsoft.SqlServer.Dts.Pipeline.Wrapper
 {
     /// <summary>
-    /// Guid must equal the engine's input interface ID for embedded-type casts to succeed.
+    /// Guid must equal the engine's input interface ID for casts to succeed.
     /// </summary>
-    [ComImport, Guid("782C5843-5FA9-46E7-9FE3-8A85BA66BFC8"), TypeIdentifier]
+    [ComImport, Guid("782C5843-5FA9-46E7-9FE3-8A85BA66BFC8")]
     public interface IDTSInput100 : IDTSObject100
     {
         int ID { [DispId(11)] get; [DispId(11)] [param: In] set; }

@@ -8,7 +8,7 @@ namespace Microsoft.SqlServer.Dts.Pipeline.Wrapper
     /// <summary>
     /// Guid and DispIds must match the engine's collection interface.
     /// </summary>
-    [ComImport, Guid("7A65EF9B-E977-4F95-A439-5C6DFB61EC46"), TypeIdentifier]
+    [ComImport, Guid("7A65EF9B-E977-4F95-A439-5C6DFB61EC46")]
     public interface IDTSInputCollection100 : IEnumerable
     {
         /// <summary>

@@ -7,7 +7,7 @@ namespace Microsoft.SqlServer.Dts.Pipeline.Wrapper
     /// <summary>
     /// Guid must equal the engine's input column interface ID.
     /// </summary>
-    [ComImport, TypeIdentifier, Guid("DF96659E-7D93-4B69-A50F-40F3F6C04948")]
+    [ComImport, Guid("DF96659E-7D93-4B69-A50F-40F3F6C04948")]
     public interface IDTSInputColumn100 : IDTSObject100
     {
         new string Description { [DispId(12)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(12)] [param: In] [param: MarshalAs(UnmanagedType.BStr)] set; }

@@ -1,0 +1,8 @@
+using System.ComponentModel;
+
+/// <summary>
+/// Grants a licence only when a valid licence file for the type lies beside the assembly.
+/// </summary>
+internal class ProductLicenseProvider : LicFileLicenseProvider
+{
+}

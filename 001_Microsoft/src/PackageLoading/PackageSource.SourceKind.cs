@@ -1,0 +1,13 @@
+namespace PackageLoading
+{
+	internal sealed partial class PackageSource
+	{
+		private enum SourceKind
+		{
+			PackageStore,
+			SqlServer,
+			Project,
+			Folder,
+		}
+	}
+}

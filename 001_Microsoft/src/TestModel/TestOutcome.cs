@@ -1,0 +1,12 @@
+namespace SSIS.Test
+{
+    public enum TestOutcome
+    {
+        Unknown,
+        InProgress,
+        Passed,
+        Failed,
+        Inconclusive,
+        Error,
+    }
+}

@@ -1,0 +1,11 @@
+using System.ComponentModel;
+
+namespace Licensing2
+{
+    /// <summary>
+    /// Grants a licence only when a valid licence file for the type lies beside the assembly.
+    /// </summary>
+    internal class ComponentLicenseProvider : LicFileLicenseProvider
+    {
+    }
+}
