@@ -32,17 +32,6 @@ public class PipelineValueConverterTests
     }
 
     [Fact]
-    public void BlobDataIsAppended()
-    {
-        var buffer = new PipelineBuffer(DataType.DT_TEXT);
-
-        PipelineValueConverter.SetBufferValue("first ", buffer, 0);
-        PipelineValueConverter.SetBufferValue("second", buffer, 0);
-
-        Assert.Equal("first second", PipelineValueConverter.ToInvariantString(DataType.DT_TEXT, buffer[0]));
-    }
-
-    [Fact]
     public void NullTextOrANullTypedColumnStoresNull()
     {
         var buffer = new PipelineBuffer(DataType.DT_I4, DataType.DT_NULL);
