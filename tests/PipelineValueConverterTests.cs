@@ -41,8 +41,8 @@ public class PipelineValueConverterTests
         PipelineValueConverter.SetBufferValue(null, buffer, 0);
         PipelineValueConverter.SetBufferValue("7", buffer, 1);
 
-        Assert.True(buffer.IsNull(0));
-        Assert.True(buffer.IsNull(1));
+        Assert.Null(buffer[0]);
+        Assert.Null(buffer[1]);
     }
 
     [Fact]

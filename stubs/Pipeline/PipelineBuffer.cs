@@ -19,8 +19,6 @@ namespace Microsoft.SqlServer.Dts.Pipeline
 
         public object this[int columnIndex] => values[columnIndex];
 
-        public bool IsNull(int columnIndex) => values[columnIndex] == null;
-
         public BufferColumn GetColumnInfo(int columnIndex) => new BufferColumn(columnTypes[columnIndex]);
 
         public void SetNull(int columnIndex) => values[columnIndex] = null;
