@@ -13,6 +13,7 @@ public class PipelineValueConverterTests
     [InlineData(DataType.DT_DECIMAL, "12345.678")]
     [InlineData(DataType.DT_DBTIMESTAMP, "12/31/2025 23:59:58")]
     [InlineData(DataType.DT_DBDATE, "12/31/2025 00:00:00")]
+    [InlineData(DataType.DT_FILETIME, "03/01/2026 08:30:15")]
     [InlineData(DataType.DT_DBTIME2, "01:02:03")]
     [InlineData(DataType.DT_DBTIMESTAMPOFFSET, "12/31/2025 23:59:58 +02:00")]
     [InlineData(DataType.DT_BOOL, "True")]

@@ -67,8 +67,8 @@ namespace DtsValueConversion
 
                 case global::Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_FILETIME:
                     {
-                        TimeSpan d;
-                        d = (TimeSpan)value;
+                        DateTime d;
+                        d = (DateTime)value;
                         return d.ToString();
                     }
 

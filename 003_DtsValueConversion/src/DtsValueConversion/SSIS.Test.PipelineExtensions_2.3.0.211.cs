@@ -51,7 +51,7 @@ namespace DtsValueConversion {
                     // time part as well.
                     return ((DateTime)value).ToString(CultureInfo.InvariantCulture);
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_FILETIME:
-                    return ((TimeSpan)value).ToString();
+                    return ((DateTime)value).ToString();
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_DBTIME:
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_DBTIME2:
                     return ((TimeSpan)value).ToString();
