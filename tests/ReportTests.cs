@@ -41,9 +41,9 @@ public class ReportTests
         var html = engine.ConvertTestResultsAndCoverageToHtmlPage();
 
         Assert.Contains("<title>Live Test Results</title>", html);
-        Assert.Contains("<a class='activate_modal' name='details_1908' href='#'>All Errors</a><table>", html);
-        Assert.Matches("<div id=\"exception_1908\" style=\"display:none;\"><table><tr><td><b>System.Exception</b>: Login failed", html);
-        Assert.Contains("<div id=\"error_1908\" style=\"display:none;\"><table><tr><th>Error Id</th><th>Source</th><th>Description</th></tr>"
+        Assert.Contains("<a class='activate_modal' name='details_3' href='#'>All Errors</a><table>", html);
+        Assert.Matches("<div id=\"exception_3\" style=\"display:none;\"><table><tr><td><b>System.Exception</b>: Login failed", html);
+        Assert.Contains("<div id=\"error_3\" style=\"display:none;\"><table><tr><th>Error Id</th><th>Source</th><th>Description</th></tr>"
                         + "<tr><td>-1071636471</td><td>OLE DB Source</td><td>Login failed</td></tr></table></div>", html);
     }
 }

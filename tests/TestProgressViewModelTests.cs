@@ -65,7 +65,7 @@ public class TestProgressViewModelTests
         Assert.Equal((false, true), (model.TestResults[0].HasErrors, model.TestResults[1].HasErrors));
         Assert.Equal(false, model.TestResults[1].IsVerificationSuccess);
         Assert.Equal(EngineState.Finished, model.EngineState);
-        Assert.Empty(model.TestsCoverage);
+        Assert.Equal(new[] { 1, 2, 3, 4 }, model.TestsCoverage.Select(c => c.Index));
 
         model.SetFilterCommand.Execute(TestOutcomeFilter.Passed);
         Assert.Equal("Load", Assert.Single(model.TestResults).TestName);

@@ -5,6 +5,7 @@ namespace SSIS.Test.Report
 {
     using System;
     using System.Diagnostics;
+    using System.IO;
     using System.Windows.Controls;
 
     public partial class TestEngineDashboard
@@ -47,9 +48,10 @@ namespace SSIS.Test.Report
             var path = string.Format("{0}\\{1}.htm", Environment.GetFolderPath(Environment.SpecialFolder.InternetCache), Guid.NewGuid());
             var model = (TestProgressViewModel)DataContext;
             model.SaveResultsAndCoverageToHtml(path);
-            // Opens the path even when the model wrote nothing, because export is skipped while a
-            // run is in progress or has no results.
-            Process.Start(path);
+            // The model writes nothing while a run is in progress or has no results; then there is
+            // no file to open.
+            if (File.Exists(path))
+                Process.Start(path);
         }
     }
 }

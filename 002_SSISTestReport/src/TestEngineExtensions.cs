@@ -374,7 +374,7 @@ namespace SSIS.Test.Report
             StringBuilder details = new StringBuilder();
 
             // All build errors button and details
-            int allErrorsId = 9999 - 8091;
+            int allErrorsId = engine.LiveTestResults.Count;
             // The link is written before the table so it appears above the results. Its details
             // are appended only after the loop, once every test has been collected.
             results.Append("<a class='activate_modal' name='details_")

@@ -349,9 +349,9 @@ namespace SSIS.Test.Report
         private void OnEngineStateChanged(object sender, EngineStateEventArgs e)
         {
             EngineState = e.State;
-            // Coverage is filled only on the Aborted state, and each such event adds another full
-            // set of rows.
-            if (e.State == EngineState.Aborted)
+            // Coverage is filled when the run ends, finished or aborted, and each such event adds
+            // another full set of rows.
+            if (e.State == EngineState.Finished || e.State == EngineState.Aborted)
                 SetCoverageData();
         }
 
