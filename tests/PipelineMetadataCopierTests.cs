@@ -44,6 +44,7 @@ public class PipelineMetadataCopierTests
         Assert.Equal(typeof(DTSRowDisposition), description["ErrorRowDisposition"].GetValueType());
         Assert.Equal(DTSRowDisposition.RD_FailComponent, description["ErrorRowDisposition"].Value);
         var columns = Assert.IsType<List<Dictionary<string, PipelineMetadataCopier.TypedValue>>>(description["Columns"].Value);
+        Assert.Equal(typeof(List<Dictionary<string, PipelineMetadataCopier.TypedValue>>), description["Columns"].GetValueType());
         Assert.Equal(new object[] { "Id", "Amount" }, columns.ConvertAll(c => c["Name"].Value));
         Assert.Equal(new object[] { 21, 22 }, columns.ConvertAll(c => c["LineageID"].Value));
         Assert.Equal(DTSUsageType.UT_READWRITE, columns[1]["UsageType"].Value);

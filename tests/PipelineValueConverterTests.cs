@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using DtsValueConversion;
 using Microsoft.SqlServer.Dts.Pipeline;
 using Microsoft.SqlServer.Dts.Runtime.Wrapper;
@@ -30,6 +32,40 @@ public class PipelineValueConverterTests
         PipelineValueConverter.SetBufferValue(text, buffer, 0);
 
         Assert.Equal(text, PipelineValueConverter.ToInvariantString(dataType, buffer[0]));
+    }
+
+    [Fact]
+    public void UnicodeTextIsStoredAsUtf16AndBytesAsAByteArray()
+    {
+        var buffer = new PipelineBuffer(DataType.DT_NTEXT, DataType.DT_BYTES);
+
+        PipelineValueConverter.SetBufferValue("Hi", buffer, 0);
+        PipelineValueConverter.SetBufferValue("AQID", buffer, 1);
+
+        var blob = (BlobColumn)buffer[0];
+        Assert.Equal(new byte[] { 72, 0, 105, 0 }, blob.GetBlobData(0, (int)blob.Length));
+        Assert.Equal(new byte[] { 1, 2, 3 }, buffer[1]);
+        Assert.Equal("AQID", PipelineValueConverter.ToInvariantString(DataType.DT_BYTES, buffer[1]));
+    }
+
+    [Fact]
+    public void FractionalTextIsReadInvariantlyUnderACommaDecimalCulture()
+    {
+        var buffer = new PipelineBuffer(DataType.DT_R8, DataType.DT_DECIMAL);
+        var culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            PipelineValueConverter.SetBufferValue("1.5", buffer, 0);
+            PipelineValueConverter.SetBufferValue("12345.678", buffer, 1);
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+        }
+
+        Assert.Equal(1.5, buffer[0]);
+        Assert.Equal(12345.678m, buffer[1]);
     }
 
     [Fact]

@@ -79,9 +79,9 @@ namespace ColumnMetadataMapping
                 properties["UsageType"] = new TypedValue(column.UsageType, typeof(DTSUsageType));
                 columns.Add(properties);
             }
-            // Despite the recorded type, this value holds a List of per-column dictionaries, one
-            // per input column in collection order; an input with no columns gives an empty list.
-            result["Columns"] = new TypedValue(columns, typeof(Dictionary<string, TypedValue>));
+            // This value holds a List of per-column dictionaries, one per input column in
+            // collection order; an input with no columns gives an empty list.
+            result["Columns"] = new TypedValue(columns, typeof(List<Dictionary<string, TypedValue>>));
             return result;
         }
 

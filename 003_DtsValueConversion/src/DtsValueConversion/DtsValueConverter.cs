@@ -115,9 +115,9 @@ namespace DtsValueConversion
                         // read to int.MaxValue bytes, and a longer blob overflows the cast.
                         global::Microsoft.SqlServer.Dts.Pipeline.BlobColumn blobColumn;
                         blobColumn = (global::Microsoft.SqlServer.Dts.Pipeline.BlobColumn)value;
-                        // NTEXT is decoded as UTF-8 here and encoded as UTF-8 in
-                        // SetColumnFromString, so the two directions agree.
-                        return global::System.Text.Encoding.UTF8.GetString(blobColumn.GetBlobData(0, (int)blobColumn.Length));
+                        // NTEXT blobs hold UTF-16 text, decoded here and encoded in
+                        // SetColumnFromString.
+                        return global::System.Text.Encoding.Unicode.GetString(blobColumn.GetBlobData(0, (int)blobColumn.Length));
                     }
 
                 case global::Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_TEXT:
@@ -359,7 +359,7 @@ namespace DtsValueConversion
                 case global::Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_NTEXT:
                     {
                         byte[] blobData;
-                        blobData = Encoding.UTF8.GetBytes(text);
+                        blobData = Encoding.Unicode.GetBytes(text);
                         buffer.AddBlobData(columnIndex, blobData);
                         return;
                     }

@@ -61,16 +61,18 @@ namespace DtsValueConversion {
                     return ((Guid)value).ToString();
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_NTEXT:
                     var bloba1 = (BlobColumn)value;
-                    // The whole blob is read from offset 0. The UTF-8 decoding here matches the
-                    // UTF8.GetBytes call used when writing DT_NTEXT.
-                    return Encoding.UTF8.GetString(bloba1.GetBlobData(0, (int)bloba1.Length));
+                    // The whole blob is read from offset 0. DT_NTEXT blobs hold UTF-16 text, as
+                    // written by SetBufferValue.
+                    return Encoding.Unicode.GetString(bloba1.GetBlobData(0, (int)bloba1.Length));
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_TEXT:
                     var bloba2 = (BlobColumn)value;
                     // ASCII is used both ways for DT_TEXT. Characters outside 0-127 are turned
                     // into '?' when writing, so they do not round-trip.
                     return Encoding.ASCII.GetString(bloba2.GetBlobData(0, (int)bloba2.Length));
-                case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_IMAGE:
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_BYTES:
+                    // A byte-array column holds its bytes, not a blob.
+                    return Convert.ToBase64String((byte[])value);
+                case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_IMAGE:
                     var bloba3 = (BlobColumn)value;
                     // Binary blobs travel as Base64. For example, the bytes 01 02 03 become
                     // "AQID", and SetBufferValue decodes them with FromBase64String.
@@ -137,19 +139,18 @@ namespace DtsValueConversion {
                     buffer.SetUInt64(columnIndex, ulongVal);
                     break;
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_R4:
-                    // NumberStyles.Any, with no provider passed, also relies on the current
-                    // culture for the decimal separator.
-                    var floatVal = float.Parse(value, NumberStyles.Any);
+                    // The invariant culture reads the decimal point that ToInvariantString writes.
+                    var floatVal = float.Parse(value, NumberStyles.Any, CultureInfo.InvariantCulture);
                     buffer.SetSingle(columnIndex, floatVal);
                     break;
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_R8:
-                    var doubleVal = double.Parse(value, NumberStyles.Any);
+                    var doubleVal = double.Parse(value, NumberStyles.Any, CultureInfo.InvariantCulture);
                     buffer.SetDouble(columnIndex, doubleVal);
                     break;
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_NUMERIC:
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_CY:
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_DECIMAL:
-                    var decimalVal = decimal.Parse(value, NumberStyles.Any);
+                    var decimalVal = decimal.Parse(value, NumberStyles.Any, CultureInfo.InvariantCulture);
                     buffer.SetDecimal(columnIndex, decimalVal);
                     break;
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_FILETIME:
@@ -192,7 +193,7 @@ namespace DtsValueConversion {
                     buffer.AddBlobData(columnIndex, asciiBlobVal);
                     break;
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_NTEXT:
-                    var unicodeBlobVal = Encoding.UTF8.GetBytes(value);
+                    var unicodeBlobVal = Encoding.Unicode.GetBytes(value);
                     buffer.AddBlobData(columnIndex, unicodeBlobVal);
                     break;
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_STR:
@@ -200,6 +201,8 @@ namespace DtsValueConversion {
                     buffer.SetString(columnIndex, value);
                     break;
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_BYTES:
+                    buffer.SetBytes(columnIndex, Convert.FromBase64String(value));
+                    break;
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_IMAGE:
                     var blobVal = Convert.FromBase64String(value);
                     buffer.AddBlobData(columnIndex, blobVal);

@@ -68,9 +68,8 @@ namespace PipelineMetadata
 				columnMetadata[StringResources.StringLookup.GetString(378)] = new TypedValue(column.UsageType, typeof(Microsoft.SqlServer.Dts.Pipeline.Wrapper.DTSUsageType));
 				columns.Add(columnMetadata);
 			}
-			// The value is a List of dictionaries, but the recorded type is the dictionary type,
-			// so callers must not cast to the recorded type.
-			metadata[StringResources.StringLookup.GetString(400)] = new TypedValue(columns, typeof(System.Collections.Generic.Dictionary<string, TypedValue>));
+			// The value is a List of dictionaries, and the recorded type is that list type.
+			metadata[StringResources.StringLookup.GetString(400)] = new TypedValue(columns, typeof(System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, TypedValue>>));
 			return metadata;
 		}
 		

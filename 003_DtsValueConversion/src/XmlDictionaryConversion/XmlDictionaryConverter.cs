@@ -74,7 +74,8 @@ namespace XmlDictionaryConversion
 		private static System.Xml.Linq.XElement CreateEntryElement(System.Collections.Generic.KeyValuePair<string, string> entry)
 		{
 			System.Xml.Linq.XAttribute keyAttribute = new System.Xml.Linq.XAttribute((System.Xml.Linq.XName)StringResources.StringLookup.GetString(8), entry.Key);
-			System.Xml.Linq.XAttribute valueAttribute = new System.Xml.Linq.XAttribute((System.Xml.Linq.XName)StringResources.StringLookup.GetString(1142), entry.Value);
+			// A null value writes no value attribute, which FromXmlString reads back as null.
+			System.Xml.Linq.XAttribute valueAttribute = entry.Value == null ? null : new System.Xml.Linq.XAttribute((System.Xml.Linq.XName)StringResources.StringLookup.GetString(1142), entry.Value);
 			return new System.Xml.Linq.XElement((System.Xml.Linq.XName)StringResources.StringLookup.GetString(1108), keyAttribute, valueAttribute);
 		}
 		
