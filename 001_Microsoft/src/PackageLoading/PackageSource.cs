@@ -68,9 +68,9 @@ namespace PackageLoading
 				throw new ArgumentException(MessageTable.u5x2nWLUAb(12214) + packageFileName + MessageTable.u5x2nWLUAb(7014));
 			}
 			PackageSource source;
-			// A path with this suffix is read as a project archive; any other path is treated as a
-			// folder.
-			if (sourcePath.EndsWith(MessageTable.u5x2nWLUAb(12330)))
+			// A path with this suffix is read as a project archive; any other path, or none, is
+			// treated as a folder.
+			if (sourcePath != null && sourcePath.EndsWith(MessageTable.u5x2nWLUAb(12330)))
 			{
 				// Project archives cannot be loaded when the runtime uses the Sql2008 package
 				// format.
