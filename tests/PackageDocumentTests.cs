@@ -13,8 +13,8 @@ public class PackageDocumentTests
     {
         var document = XDocument.Parse(xml);
 
-        Assert.Equal("{0D6A1D65-2C8E-4C2B-9D2A-1B3C4D5E6F70}", DtsPackage.SIi6GRveFE(document));
-        var package = DtsPackage.xX66hihZpt(document);
+        Assert.Equal("{0D6A1D65-2C8E-4C2B-9D2A-1B3C4D5E6F70}", DtsPackage.GetPackageId(document));
+        var package = DtsPackage.FromDocument(document);
         Assert.Equal("Load Customers", package.Name);
         Assert.Empty(package.GetErrors());
     }

@@ -113,7 +113,7 @@ internal class LiveEngine : ILiveTestEngine
 internal static class Engines
 {
     public static DtsPackage NewPackage() =>
-        DtsPackage.xX66hihZpt(System.Xml.Linq.XDocument.Parse("<DTS:Executable xmlns:DTS='www.microsoft.com/SqlServer/Dts' DTS:DTSID='{1}' DTS:ObjectName='Orders' />"));
+        DtsPackage.FromDocument(System.Xml.Linq.XDocument.Parse("<DTS:Executable xmlns:DTS='www.microsoft.com/SqlServer/Dts' DTS:DTSID='{1}' DTS:ObjectName='Orders' />"));
 
     /// <summary>
     /// One repository with one package of two executables, one of them tested twice.

@@ -37,13 +37,13 @@ internal class FinishedUnitTestEngine : IUnitTestEngine
         results.Add(new UnitTestResult
         {
             TestName = "Orders are staged", TestDescription = "All rows reach the staging table.", TestOutcome = TestOutcome.Passed,
-            StartedAt = started, FinishedAt = started.AddSeconds(4), Package = DtsPackage.xX66hihZpt(document), Executable = new DtsExecutable("Stage Orders", @"\Package\Stage Orders"),
+            StartedAt = started, FinishedAt = started.AddSeconds(4), Package = DtsPackage.FromDocument(document), Executable = new DtsExecutable("Stage Orders", @"\Package\Stage Orders"),
             IsSetupSuccess = true, IsVerificationSuccess = true, IsTeardownSuccess = true,
         });
         var failed = new UnitTestResult
         {
             TestName = "Totals match", TestDescription = "Order totals equal the source.", TestOutcome = TestOutcome.Failed,
-            StartedAt = started.AddSeconds(5), FinishedAt = started.AddSeconds(7), Package = DtsPackage.xX66hihZpt(document), Executable = new DtsExecutable("Sum Totals", @"\Package\Sum Totals"),
+            StartedAt = started.AddSeconds(5), FinishedAt = started.AddSeconds(7), Package = DtsPackage.FromDocument(document), Executable = new DtsExecutable("Sum Totals", @"\Package\Sum Totals"),
             IsSetupSuccess = true, IsVerificationSuccess = false, IsTeardownSuccess = true,
         };
         failed.Exceptions.Add(new InvalidOperationException("Expected a total of 1250.00, found 1175.50."));

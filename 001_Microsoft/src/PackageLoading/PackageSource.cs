@@ -124,20 +124,20 @@ namespace PackageLoading
 			{
 				PackageInfo packageInfo = (PackageInfo)packagesById[id];
 				string filePath = packageInfo.Folder + MessageTable.u5x2nWLUAb(12580) + packageInfo.Name;
-				return DtsPackage.NRH6kt7Oc6(filePath, packagePassword);
+				return DtsPackage.FromPackageStore(filePath, packagePassword);
 			}
 			case SourceKind.SqlServer:
 			{
 				PackageInfo packageInfo2 = (PackageInfo)packagesById[id];
 				string filePath2 = packageInfo2.Folder + MessageTable.u5x2nWLUAb(12580) + packageInfo2.Name;
-				return DtsPackage.PuL6wK08gx(filePath2, packagePassword, serverUserName, serverPassword);
+				return DtsPackage.FromSqlServer(filePath2, packagePassword, serverUserName, serverPassword);
 			}
 			case SourceKind.Project:
 				return LoadProjectPackageById(id);
 			case SourceKind.Folder:
 			{
 				XDocument doc = (XDocument)packagesById[id];
-				return DtsPackage.xX66hihZpt(doc);
+				return DtsPackage.FromDocument(doc);
 			}
 			default:
 				throw new ArgumentException(string.Format(MessageTable.u5x2nWLUAb(12586), id));
@@ -165,20 +165,20 @@ namespace PackageLoading
 			{
 				PackageInfo packageInfo = (PackageInfo)packagesByFileName[fileName];
 				string filePath = packageInfo.Folder + MessageTable.u5x2nWLUAb(12580) + packageInfo.Name;
-				return DtsPackage.NRH6kt7Oc6(filePath, packagePassword);
+				return DtsPackage.FromPackageStore(filePath, packagePassword);
 			}
 			case SourceKind.SqlServer:
 			{
 				PackageInfo packageInfo2 = (PackageInfo)packagesByFileName[fileName];
 				string filePath2 = packageInfo2.Folder + MessageTable.u5x2nWLUAb(12580) + packageInfo2.Name;
-				return DtsPackage.PuL6wK08gx(filePath2, packagePassword, serverUserName, serverPassword);
+				return DtsPackage.FromSqlServer(filePath2, packagePassword, serverUserName, serverPassword);
 			}
 			case SourceKind.Project:
 				return LoadProjectPackageByStreamName(fileName);
 			case SourceKind.Folder:
 			{
 				XDocument doc = (XDocument)packagesByFileName[fileName];
-				return DtsPackage.xX66hihZpt(doc);
+				return DtsPackage.FromDocument(doc);
 			}
 			default:
 				throw new ArgumentException(string.Format(MessageTable.u5x2nWLUAb(12798), fileName));
@@ -228,7 +228,7 @@ namespace PackageLoading
 			{
 				throw new InvalidOperationException(MessageTable.u5x2nWLUAb(13130));
 			}
-			string text = DtsPackage.SIi6GRveFE(xDocument);
+			string text = DtsPackage.GetPackageId(xDocument);
 			// Two files with the same package id are rejected, so both indexes stay one-to-one in
 			// folder mode.
 			bool flag5 = packagesById.ContainsKey(text);
@@ -282,8 +282,8 @@ namespace PackageLoading
 					package.Connections.Join(connectionManager);
 				}
 			}
-			DtsPackage dtsPackage = DtsPackage.eUn6umYDiR(package);
-			dtsPackage.Project = DtsProject.hxMPPCu3dZ(project);
+			DtsPackage dtsPackage = DtsPackage.FromPackage(package);
+			dtsPackage.Project = DtsProject.FromProject(project);
 			return dtsPackage;
 		}
 
@@ -341,8 +341,8 @@ namespace PackageLoading
 					package.Connections.Join(connectionManager);
 				}
 			}
-			DtsPackage dtsPackage = DtsPackage.eUn6umYDiR(package);
-			dtsPackage.Project = DtsProject.hxMPPCu3dZ(project);
+			DtsPackage dtsPackage = DtsPackage.FromPackage(package);
+			dtsPackage.Project = DtsProject.FromProject(project);
 			return dtsPackage;
 		}
 

@@ -42,7 +42,7 @@ namespace SSIS.Test.Dts
         /// <summary>
         /// A package from its package document.
         /// </summary>
-        public static DtsPackage xX66hihZpt(XDocument document)
+        public static DtsPackage FromDocument(XDocument document)
         {
             return new DtsPackage(ReadProperty(document, "ObjectName"));
         }
@@ -50,7 +50,7 @@ namespace SSIS.Test.Dts
         /// <summary>
         /// The id (DTSID) of a package document.
         /// </summary>
-        public static string SIi6GRveFE(XDocument document)
+        public static string GetPackageId(XDocument document)
         {
             return ReadProperty(document, "DTSID");
         }
@@ -58,7 +58,7 @@ namespace SSIS.Test.Dts
         /// <summary>
         /// A package from a package loaded by the SSIS runtime.
         /// </summary>
-        public static DtsPackage eUn6umYDiR(Package package)
+        public static DtsPackage FromPackage(Package package)
         {
             return new DtsPackage(package.Name);
         }
@@ -66,19 +66,19 @@ namespace SSIS.Test.Dts
         /// <summary>
         /// A package from the package store of this machine.
         /// </summary>
-        public static DtsPackage NRH6kt7Oc6(string filePath, string password)
+        public static DtsPackage FromPackageStore(string filePath, string password)
         {
             Application application = new Application { PackagePassword = password };
-            return eUn6umYDiR(application.LoadFromDtsServer(filePath, Environment.MachineName, null));
+            return FromPackage(application.LoadFromDtsServer(filePath, Environment.MachineName, null));
         }
 
         /// <summary>
         /// A package from the msdb database of the SQL Server on this machine.
         /// </summary>
-        public static DtsPackage PuL6wK08gx(string filePath, string password, string serverUserName, string serverPassword)
+        public static DtsPackage FromSqlServer(string filePath, string password, string serverUserName, string serverPassword)
         {
             Application application = new Application { PackagePassword = password };
-            return eUn6umYDiR(application.LoadFromSqlServer(filePath, Environment.MachineName, serverUserName, serverPassword, null));
+            return FromPackage(application.LoadFromSqlServer(filePath, Environment.MachineName, serverUserName, serverPassword, null));
         }
 
         /// <summary>

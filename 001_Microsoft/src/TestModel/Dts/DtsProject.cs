@@ -17,7 +17,7 @@ namespace SSIS.Test.Dts
         /// <summary>
         /// A project from a project opened by the SSIS runtime.
         /// </summary>
-        public static DtsProject hxMPPCu3dZ(Project project)
+        public static DtsProject FromProject(Project project)
         {
             return new DtsProject(project.Name);
         }
