@@ -3,7 +3,7 @@
 // the index (see README.md).
 internal static class MessageTable
 {
-    internal static string u5x2nWLUAb(int index)
+    internal static string GetString(int index)
     {
         return "MessageTable#" + index;
     }

@@ -58,26 +58,26 @@ namespace PackageLoading
 			// At least one of the source path and the package file name must be given.
 			if (string.IsNullOrEmpty(sourcePath) && string.IsNullOrEmpty(packageFileName))
 			{
-				throw new ArgumentException(MessageTable.u5x2nWLUAb(12104));
+				throw new ArgumentException(MessageTable.GetString(12104));
 			}
 			// The extension comparison is case-sensitive, so an extension that differs only in
 			// case is rejected.
-			bool flag = !string.IsNullOrEmpty(packageFileName) && Path.GetExtension(packageFileName) != MessageTable.u5x2nWLUAb(12200);
+			bool flag = !string.IsNullOrEmpty(packageFileName) && Path.GetExtension(packageFileName) != MessageTable.GetString(12200);
 			if (flag)
 			{
-				throw new ArgumentException(MessageTable.u5x2nWLUAb(12214) + packageFileName + MessageTable.u5x2nWLUAb(7014));
+				throw new ArgumentException(MessageTable.GetString(12214) + packageFileName + MessageTable.GetString(7014));
 			}
 			PackageSource source;
 			// A path with this suffix is read as a project archive; any other path, or none, is
 			// treated as a folder.
-			if (sourcePath != null && sourcePath.EndsWith(MessageTable.u5x2nWLUAb(12330)))
+			if (sourcePath != null && sourcePath.EndsWith(MessageTable.GetString(12330)))
 			{
 				// Project archives cannot be loaded when the runtime uses the Sql2008 package
 				// format.
 				bool flag2 = RuntimeVersion.Version == PackageFormatVersion.Sql2008;
 				if (flag2)
 				{
-					throw new ArgumentException(MessageTable.u5x2nWLUAb(12346));
+					throw new ArgumentException(MessageTable.GetString(12346));
 				}
 				source = new PackageSource(name, SourceKind.Project);
 				byte[] array = File.ReadAllBytes(sourcePath);
@@ -100,7 +100,7 @@ namespace PackageLoading
 				{
 					// Directory.GetFiles searches the top folder only, so subfolders are not
 					// scanned.
-					enumerable = Directory.GetFiles(sourcePath, MessageTable.u5x2nWLUAb(12564));
+					enumerable = Directory.GetFiles(sourcePath, MessageTable.GetString(12564));
 				}
 				IEnumerable<string> enumerable2 = enumerable;
 				foreach (string text in enumerable2)
@@ -123,13 +123,13 @@ namespace PackageLoading
 			case SourceKind.PackageStore:
 			{
 				PackageInfo packageInfo = (PackageInfo)packagesById[id];
-				string filePath = packageInfo.Folder + MessageTable.u5x2nWLUAb(12580) + packageInfo.Name;
+				string filePath = packageInfo.Folder + MessageTable.GetString(12580) + packageInfo.Name;
 				return DtsPackage.FromPackageStore(filePath, packagePassword);
 			}
 			case SourceKind.SqlServer:
 			{
 				PackageInfo packageInfo2 = (PackageInfo)packagesById[id];
-				string filePath2 = packageInfo2.Folder + MessageTable.u5x2nWLUAb(12580) + packageInfo2.Name;
+				string filePath2 = packageInfo2.Folder + MessageTable.GetString(12580) + packageInfo2.Name;
 				return DtsPackage.FromSqlServer(filePath2, packagePassword, serverUserName, serverPassword);
 			}
 			case SourceKind.Project:
@@ -140,7 +140,7 @@ namespace PackageLoading
 				return DtsPackage.FromDocument(doc);
 			}
 			default:
-				throw new ArgumentException(string.Format(MessageTable.u5x2nWLUAb(12586), id));
+				throw new ArgumentException(string.Format(MessageTable.GetString(12586), id));
 			}
 		}
 
@@ -150,27 +150,27 @@ namespace PackageLoading
 			bool flag = string.IsNullOrEmpty(fileName);
 			if (flag)
 			{
-				throw new ArgumentException(MessageTable.u5x2nWLUAb(12646), MessageTable.u5x2nWLUAb(3484));
+				throw new ArgumentException(MessageTable.GetString(12646), MessageTable.GetString(3484));
 			}
 			// Unknown names are rejected up front, so callers get an ArgumentException naming the
 			// file rather than a lookup failure.
 			bool flag2 = !packagesByFileName.ContainsKey(fileName);
 			if (flag2)
 			{
-				throw new ArgumentException(string.Format(MessageTable.u5x2nWLUAb(12726), fileName));
+				throw new ArgumentException(string.Format(MessageTable.GetString(12726), fileName));
 			}
 			switch (sourceKind)
 			{
 			case SourceKind.PackageStore:
 			{
 				PackageInfo packageInfo = (PackageInfo)packagesByFileName[fileName];
-				string filePath = packageInfo.Folder + MessageTable.u5x2nWLUAb(12580) + packageInfo.Name;
+				string filePath = packageInfo.Folder + MessageTable.GetString(12580) + packageInfo.Name;
 				return DtsPackage.FromPackageStore(filePath, packagePassword);
 			}
 			case SourceKind.SqlServer:
 			{
 				PackageInfo packageInfo2 = (PackageInfo)packagesByFileName[fileName];
-				string filePath2 = packageInfo2.Folder + MessageTable.u5x2nWLUAb(12580) + packageInfo2.Name;
+				string filePath2 = packageInfo2.Folder + MessageTable.GetString(12580) + packageInfo2.Name;
 				return DtsPackage.FromSqlServer(filePath2, packagePassword, serverUserName, serverPassword);
 			}
 			case SourceKind.Project:
@@ -181,7 +181,7 @@ namespace PackageLoading
 				return DtsPackage.FromDocument(doc);
 			}
 			default:
-				throw new ArgumentException(string.Format(MessageTable.u5x2nWLUAb(12798), fileName));
+				throw new ArgumentException(string.Format(MessageTable.GetString(12798), fileName));
 			}
 		}
 
@@ -199,13 +199,13 @@ namespace PackageLoading
 			bool flag = ReferenceEquals(filePath, null);
 			if (flag)
 			{
-				throw new ArgumentNullException(MessageTable.u5x2nWLUAb(4874));
+				throw new ArgumentNullException(MessageTable.GetString(4874));
 			}
 			string fileName = Path.GetFileName(filePath);
 			bool flag2 = string.IsNullOrEmpty(fileName);
 			if (flag2)
 			{
-				throw new ArgumentException(MessageTable.u5x2nWLUAb(12862));
+				throw new ArgumentException(MessageTable.GetString(12862));
 			}
 			XDocument xDocument;
 			// DTDs are prohibited and no resolver is set, so a package file with a DOCTYPE fails
@@ -218,7 +218,7 @@ namespace PackageLoading
 			bool flag3 = ReferenceEquals(xDocument, null);
 			if (flag3)
 			{
-				throw new InvalidOperationException(string.Format(MessageTable.u5x2nWLUAb(13060), filePath));
+				throw new InvalidOperationException(string.Format(MessageTable.GetString(13060), filePath));
 			}
 			// Dictionary.Add throws on a second file with the same name, so each file name is
 			// indexed once.
@@ -226,7 +226,7 @@ namespace PackageLoading
 			bool flag4 = ReferenceEquals(xDocument.Root, null);
 			if (flag4)
 			{
-				throw new InvalidOperationException(MessageTable.u5x2nWLUAb(13130));
+				throw new InvalidOperationException(MessageTable.GetString(13130));
 			}
 			string text = DtsPackage.GetPackageId(xDocument);
 			// Two files with the same package id are rejected, so both indexes stay one-to-one in
@@ -234,7 +234,7 @@ namespace PackageLoading
 			bool flag5 = packagesById.ContainsKey(text);
 			if (flag5)
 			{
-				string message = string.Format(MessageTable.u5x2nWLUAb(13206), fileName, text);
+				string message = string.Format(MessageTable.GetString(13206), fileName, text);
 				throw new InvalidOperationException(message);
 			}
 			packagesById.Add(text, xDocument);
@@ -248,7 +248,7 @@ namespace PackageLoading
 			bool flag = projectBytes == null;
 			if (flag)
 			{
-				throw new InvalidOperationException(MessageTable.u5x2nWLUAb(13444));
+				throw new InvalidOperationException(MessageTable.GetString(13444));
 			}
 			Project project = OpenProject();
 			// Matches the first item whose StreamName equals the requested name exactly.
@@ -256,7 +256,7 @@ namespace PackageLoading
 			bool flag2 = packageItem == null;
 			if (flag2)
 			{
-				throw new InvalidOperationException(string.Format(MessageTable.u5x2nWLUAb(13528), filter.name, project.Name));
+				throw new InvalidOperationException(string.Format(MessageTable.GetString(13528), filter.name, project.Name));
 			}
 			// The item is loaded before its Package is read whenever its state is not Untouched; a
 			// null Package afterwards is an error.
@@ -269,7 +269,7 @@ namespace PackageLoading
 			bool flag4 = package == null;
 			if (flag4)
 			{
-				throw new Exception(string.Format(MessageTable.u5x2nWLUAb(13664), packageItem.StreamName, project.Name));
+				throw new Exception(string.Format(MessageTable.GetString(13664), packageItem.StreamName, project.Name));
 			}
 			// A project connection is joined only when the package has no connection of the same
 			// name, so the package's own connection wins on a name clash.
@@ -293,7 +293,7 @@ namespace PackageLoading
 			bool flag = projectBytes == null;
 			if (flag)
 			{
-				throw new InvalidOperationException(MessageTable.u5x2nWLUAb(13444));
+				throw new InvalidOperationException(MessageTable.GetString(13444));
 			}
 			Project project = OpenProject();
 			Package package = null;
@@ -303,7 +303,7 @@ namespace PackageLoading
 				bool flag2 = packageItem == null;
 				if (flag2)
 				{
-					throw new InvalidOperationException(string.Format(MessageTable.u5x2nWLUAb(13790), project.Name));
+					throw new InvalidOperationException(string.Format(MessageTable.GetString(13790), project.Name));
 				}
 				bool flag3 = packageItem.State != PackageItemState.Untouched;
 				if (flag3)
@@ -314,7 +314,7 @@ namespace PackageLoading
 				bool flag4 = package2 == null;
 				if (flag4)
 				{
-					throw new Exception(string.Format(MessageTable.u5x2nWLUAb(13664), packageItem.StreamName, project.Name));
+					throw new Exception(string.Format(MessageTable.GetString(13664), packageItem.StreamName, project.Name));
 				}
 				// The first item with a matching ID is used; every item before it is loaded while
 				// scanning.
@@ -328,7 +328,7 @@ namespace PackageLoading
 			bool flag6 = package == null;
 			if (flag6)
 			{
-				throw new Exception(string.Format(MessageTable.u5x2nWLUAb(13914), id, project.Name));
+				throw new Exception(string.Format(MessageTable.GetString(13914), id, project.Name));
 			}
 			// A project connection is joined only when the package has no connection of the same
 			// name, so the package's own connection wins on a name clash.
@@ -368,7 +368,7 @@ namespace PackageLoading
 			bool flag = projectBytes == null;
 			if (flag)
 			{
-				throw new InvalidOperationException(MessageTable.u5x2nWLUAb(13444));
+				throw new InvalidOperationException(MessageTable.GetString(13444));
 			}
 			Project project = OpenProject();
 			bool flag2 = !string.IsNullOrEmpty(streamName);
@@ -385,7 +385,7 @@ namespace PackageLoading
 					bool flag5 = packageItem == null;
 					if (flag5)
 					{
-						throw new InvalidOperationException(string.Format(MessageTable.u5x2nWLUAb(13790), project.Name));
+						throw new InvalidOperationException(string.Format(MessageTable.GetString(13790), project.Name));
 					}
 					bool flag6 = packageItem.State != PackageItemState.Untouched;
 					if (flag6)
@@ -396,7 +396,7 @@ namespace PackageLoading
 					bool flag7 = package == null;
 					if (flag7)
 					{
-						throw new Exception(string.Format(MessageTable.u5x2nWLUAb(13664), packageItem.StreamName, project.Name));
+						throw new Exception(string.Format(MessageTable.GetString(13664), packageItem.StreamName, project.Name));
 					}
 					string text;
 					package.SaveToXML(out text, null);
@@ -409,7 +409,7 @@ namespace PackageLoading
 			bool flag8 = flag2 && !flag3;
 			if (flag8)
 			{
-				throw new ArgumentException(MessageTable.u5x2nWLUAb(14048) + streamName + MessageTable.u5x2nWLUAb(14098));
+				throw new ArgumentException(MessageTable.GetString(14048) + streamName + MessageTable.GetString(14098));
 			}
 		}
 

@@ -73,7 +73,7 @@ this.FullPath = path;
 // gives two.
 string[] segments = this.FullPath.Split(this.pathSeparators, StringSplitOptions.RemoveEmptyEntries);
 if (segments.Length == 0) {
-throw new ArgumentException(global::MessageTable.u5x2nWLUAb(4670));
+throw new ArgumentException(global::MessageTable.GetString(4670));
 }
 this.SegmentCount = segments.Length;
 // Order matters: the tail is parsed last, so its member overwrites any member found in the head.
@@ -87,13 +87,13 @@ public ObjectPath WithoutHead()
 // Needs at least two segments, since removing the only one would leave nothing for the constructor
 // to parse.
 if (!this.HasMultipleSegments()) {
-throw new InvalidOperationException(global::MessageTable.u5x2nWLUAb(4754));
+throw new InvalidOperationException(global::MessageTable.GetString(4754));
 }
 List<string> segments = this.FullPath.Split(this.pathSeparators, StringSplitOptions.RemoveEmptyEntries).ToList();
 segments.RemoveAt(0);
 StringBuilder builder = new StringBuilder();
 foreach (string segment in segments) {
-builder.Append(global::MessageTable.u5x2nWLUAb(4868)).Append(segment);
+builder.Append(global::MessageTable.GetString(4868)).Append(segment);
 }
 // The rebuilt text is parsed again, so head, tail and member come from the ends that remain.
 return new ObjectPath(builder.ToString());
@@ -102,13 +102,13 @@ return new ObjectPath(builder.ToString());
 public ObjectPath WithoutTail()
 {
 if (!this.HasMultipleSegments()) {
-throw new InvalidOperationException(global::MessageTable.u5x2nWLUAb(4754));
+throw new InvalidOperationException(global::MessageTable.GetString(4754));
 }
 List<string> segments = this.FullPath.Split(this.pathSeparators, StringSplitOptions.RemoveEmptyEntries).ToList();
 segments.RemoveAt(segments.Count - 1);
 StringBuilder builder = new StringBuilder();
 foreach (string segment in segments) {
-builder.Append(global::MessageTable.u5x2nWLUAb(4868)).Append(segment);
+builder.Append(global::MessageTable.GetString(4868)).Append(segment);
 }
 return new ObjectPath(builder.ToString());
 }
@@ -116,11 +116,11 @@ return new ObjectPath(builder.ToString());
 public static void ValidateNotEmpty(string value)
 {
 if (object.ReferenceEquals(value, null)) {
-throw new ArgumentNullException(global::MessageTable.u5x2nWLUAb(4874));
+throw new ArgumentNullException(global::MessageTable.GetString(4874));
 }
 // Only the exact empty string is rejected; whitespace-only names pass.
 if (value.Equals(string.Empty)) {
-throw new ArgumentException(global::MessageTable.u5x2nWLUAb(4886));
+throw new ArgumentException(global::MessageTable.GetString(4886));
 }
 }
 [MethodImpl(MethodImplOptions.NoInlining)]
@@ -130,18 +130,18 @@ public static string WrapInBrackets(string value)
 if (string.IsNullOrEmpty(value)) {
 return null;
 }
-return global::MessageTable.u5x2nWLUAb(4958) + value + global::MessageTable.u5x2nWLUAb(4966);
+return global::MessageTable.GetString(4958) + value + global::MessageTable.GetString(4966);
 }
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void ParseHead(string[] segments)
 {
 string segment = segments[0];
-if (segment.Contains(global::MessageTable.u5x2nWLUAb(4972))) {
+if (segment.Contains(global::MessageTable.GetString(4972))) {
 // For "[Pkg].[Var]" the parts are "[Pkg]" and "[Var]", trimmed below to "Pkg" and "Var".
 string[] parts = segment.Split(this.memberSeparators, StringSplitOptions.RemoveEmptyEntries);
 // Empty parts are dropped, so a leading, trailing or doubled '.' or a second member fails here.
 if (parts.Length != 2) {
-throw new InvalidOperationException(global::MessageTable.u5x2nWLUAb(4670));
+throw new InvalidOperationException(global::MessageTable.GetString(4670));
 }
 // Trim removes brackets only at the ends; brackets inside the name stay.
 this.headSegment = parts[0].Trim(this.bracketChars);
@@ -155,10 +155,10 @@ this.headSegment = segment.Trim(this.bracketChars);
 private void ParseTail(string[] segments)
 {
 string segment = segments[segments.Length - 1];
-if (segment.Contains(global::MessageTable.u5x2nWLUAb(4972))) {
+if (segment.Contains(global::MessageTable.GetString(4972))) {
 string[] parts = segment.Split(this.memberSeparators, StringSplitOptions.RemoveEmptyEntries);
 if (parts.Length != 2) {
-throw new InvalidOperationException(global::MessageTable.u5x2nWLUAb(4670));
+throw new InvalidOperationException(global::MessageTable.GetString(4670));
 }
 this.tailSegment = parts[0].Trim(this.bracketChars);
 this.FirstMember = parts[1].Trim(this.bracketChars);
