@@ -62,8 +62,7 @@ namespace PackageLoading
 			}
 			// The extension comparison is case-sensitive, so an extension that differs only in
 			// case is rejected.
-			bool flag = !string.IsNullOrEmpty(packageFileName) && Path.GetExtension(packageFileName) != MessageTable.GetString(12200);
-			if (flag)
+			if (!string.IsNullOrEmpty(packageFileName) && Path.GetExtension(packageFileName) != MessageTable.GetString(12200))
 			{
 				throw new ArgumentException(MessageTable.GetString(12214) + packageFileName + MessageTable.GetString(7014));
 			}
@@ -74,38 +73,35 @@ namespace PackageLoading
 			{
 				// Project archives cannot be loaded when the runtime uses the Sql2008 package
 				// format.
-				bool flag2 = RuntimeVersion.Version == PackageFormatVersion.Sql2008;
-				if (flag2)
+				if (RuntimeVersion.Version == PackageFormatVersion.Sql2008)
 				{
 					throw new ArgumentException(MessageTable.GetString(12346));
 				}
 				source = new PackageSource(name, SourceKind.Project);
-				byte[] array = File.ReadAllBytes(sourcePath);
-				source.projectBytes = array;
+				source.projectBytes = File.ReadAllBytes(sourcePath);
 				source.LoadProjectPackages(packageFileName);
 			}
 			else
 			{
 				source = new PackageSource(name, SourceKind.Folder);
-				IEnumerable<string> enumerable;
+				IEnumerable<string> packageFiles;
 				if (!string.IsNullOrEmpty(packageFileName))
 				{
 					// Only the file name part of packageFileName is used, joined to sourcePath;
 					// any directory part is dropped.
 					string fileName = Path.GetFileName(packageFileName);
 					string path = Path.Combine(sourcePath, fileName);
-					enumerable = new string[1] { path };
+					packageFiles = new string[1] { path };
 				}
 				else
 				{
 					// Directory.GetFiles searches the top folder only, so subfolders are not
 					// scanned.
-					enumerable = Directory.GetFiles(sourcePath, MessageTable.GetString(12564));
+					packageFiles = Directory.GetFiles(sourcePath, MessageTable.GetString(12564));
 				}
-				IEnumerable<string> enumerable2 = enumerable;
-				foreach (string text in enumerable2)
+				foreach (string packageFile in packageFiles)
 				{
-					source.AddPackageFile(text);
+					source.AddPackageFile(packageFile);
 				}
 			}
 			// The count comes from the id index, so it counts packages with distinct ids.
@@ -128,9 +124,9 @@ namespace PackageLoading
 			}
 			case SourceKind.SqlServer:
 			{
-				PackageInfo packageInfo2 = (PackageInfo)packagesById[id];
-				string filePath2 = packageInfo2.Folder + MessageTable.GetString(12580) + packageInfo2.Name;
-				return DtsPackage.FromSqlServer(filePath2, packagePassword, serverUserName, serverPassword);
+				PackageInfo packageInfo = (PackageInfo)packagesById[id];
+				string filePath = packageInfo.Folder + MessageTable.GetString(12580) + packageInfo.Name;
+				return DtsPackage.FromSqlServer(filePath, packagePassword, serverUserName, serverPassword);
 			}
 			case SourceKind.Project:
 				return LoadProjectPackageById(id);
@@ -147,15 +143,13 @@ namespace PackageLoading
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DtsPackage LoadPackageByFileName(string fileName)
 		{
-			bool flag = string.IsNullOrEmpty(fileName);
-			if (flag)
+			if (string.IsNullOrEmpty(fileName))
 			{
 				throw new ArgumentException(MessageTable.GetString(12646), MessageTable.GetString(3484));
 			}
 			// Unknown names are rejected up front, so callers get an ArgumentException naming the
 			// file rather than a lookup failure.
-			bool flag2 = !packagesByFileName.ContainsKey(fileName);
-			if (flag2)
+			if (!packagesByFileName.ContainsKey(fileName))
 			{
 				throw new ArgumentException(string.Format(MessageTable.GetString(12726), fileName));
 			}
@@ -169,9 +163,9 @@ namespace PackageLoading
 			}
 			case SourceKind.SqlServer:
 			{
-				PackageInfo packageInfo2 = (PackageInfo)packagesByFileName[fileName];
-				string filePath2 = packageInfo2.Folder + MessageTable.GetString(12580) + packageInfo2.Name;
-				return DtsPackage.FromSqlServer(filePath2, packagePassword, serverUserName, serverPassword);
+				PackageInfo packageInfo = (PackageInfo)packagesByFileName[fileName];
+				string filePath = packageInfo.Folder + MessageTable.GetString(12580) + packageInfo.Name;
+				return DtsPackage.FromSqlServer(filePath, packagePassword, serverUserName, serverPassword);
 			}
 			case SourceKind.Project:
 				return LoadProjectPackageByStreamName(fileName);
@@ -196,14 +190,12 @@ namespace PackageLoading
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddPackageFile(string filePath)
 		{
-			bool flag = ReferenceEquals(filePath, null);
-			if (flag)
+			if (filePath == null)
 			{
 				throw new ArgumentNullException(MessageTable.GetString(4874));
 			}
 			string fileName = Path.GetFileName(filePath);
-			bool flag2 = string.IsNullOrEmpty(fileName);
-			if (flag2)
+			if (string.IsNullOrEmpty(fileName))
 			{
 				throw new ArgumentException(MessageTable.GetString(12862));
 			}
@@ -215,29 +207,25 @@ namespace PackageLoading
 			{
 				xDocument = XDocument.Load(reader);
 			}
-			bool flag3 = ReferenceEquals(xDocument, null);
-			if (flag3)
+			if (xDocument == null)
 			{
 				throw new InvalidOperationException(string.Format(MessageTable.GetString(13060), filePath));
 			}
 			// Dictionary.Add throws on a second file with the same name, so each file name is
 			// indexed once.
 			packagesByFileName.Add(fileName, xDocument);
-			bool flag4 = ReferenceEquals(xDocument.Root, null);
-			if (flag4)
+			if (xDocument.Root == null)
 			{
 				throw new InvalidOperationException(MessageTable.GetString(13130));
 			}
-			string text = DtsPackage.GetPackageId(xDocument);
+			string packageId = DtsPackage.GetPackageId(xDocument);
 			// Two files with the same package id are rejected, so both indexes stay one-to-one in
 			// folder mode.
-			bool flag5 = packagesById.ContainsKey(text);
-			if (flag5)
+			if (packagesById.ContainsKey(packageId))
 			{
-				string message = string.Format(MessageTable.GetString(13206), fileName, text);
-				throw new InvalidOperationException(message);
+				throw new InvalidOperationException(string.Format(MessageTable.GetString(13206), fileName, packageId));
 			}
-			packagesById.Add(text, xDocument);
+			packagesById.Add(packageId, xDocument);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -245,29 +233,25 @@ namespace PackageLoading
 		{
 			PackageNameFilter filter = new PackageNameFilter();
 			filter.name = streamName;
-			bool flag = projectBytes == null;
-			if (flag)
+			if (projectBytes == null)
 			{
 				throw new InvalidOperationException(MessageTable.GetString(13444));
 			}
 			Project project = OpenProject();
 			// Matches the first item whose StreamName equals the requested name exactly.
 			PackageItem packageItem = project.PackageItems.FirstOrDefault(filter.MatchesStreamName);
-			bool flag2 = packageItem == null;
-			if (flag2)
+			if (packageItem == null)
 			{
 				throw new InvalidOperationException(string.Format(MessageTable.GetString(13528), filter.name, project.Name));
 			}
 			// The item is loaded before its Package is read whenever its state is not Untouched; a
 			// null Package afterwards is an error.
-			bool flag3 = packageItem.State != PackageItemState.Untouched;
-			if (flag3)
+			if (packageItem.State != PackageItemState.Untouched)
 			{
 				packageItem.LoadPackage(null);
 			}
 			Package package = packageItem.Package;
-			bool flag4 = package == null;
-			if (flag4)
+			if (package == null)
 			{
 				throw new Exception(string.Format(MessageTable.GetString(13664), packageItem.StreamName, project.Name));
 			}
@@ -276,8 +260,7 @@ namespace PackageLoading
 			foreach (ConnectionManagerItem connectionManagerItem in project.ConnectionManagerItems)
 			{
 				ConnectionManager connectionManager = connectionManagerItem.ConnectionManager;
-				bool flag5 = !package.Connections.Contains(connectionManager.Name);
-				if (flag5)
+				if (!package.Connections.Contains(connectionManager.Name))
 				{
 					package.Connections.Join(connectionManager);
 				}
@@ -290,43 +273,36 @@ namespace PackageLoading
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private DtsPackage LoadProjectPackageById(string id)
 		{
-			bool flag = projectBytes == null;
-			if (flag)
+			if (projectBytes == null)
 			{
 				throw new InvalidOperationException(MessageTable.GetString(13444));
 			}
 			Project project = OpenProject();
 			Package package = null;
-			foreach (object obj in project.PackageItems)
+			foreach (PackageItem packageItem in project.PackageItems)
 			{
-				PackageItem packageItem = (PackageItem)obj;
-				bool flag2 = packageItem == null;
-				if (flag2)
+				if (packageItem == null)
 				{
 					throw new InvalidOperationException(string.Format(MessageTable.GetString(13790), project.Name));
 				}
-				bool flag3 = packageItem.State != PackageItemState.Untouched;
-				if (flag3)
+				if (packageItem.State != PackageItemState.Untouched)
 				{
 					packageItem.LoadPackage(null);
 				}
-				Package package2 = packageItem.Package;
-				bool flag4 = package2 == null;
-				if (flag4)
+				Package itemPackage = packageItem.Package;
+				if (itemPackage == null)
 				{
 					throw new Exception(string.Format(MessageTable.GetString(13664), packageItem.StreamName, project.Name));
 				}
 				// The first item with a matching ID is used; every item before it is loaded while
 				// scanning.
-				bool flag5 = package2.ID == id;
-				if (flag5)
+				if (itemPackage.ID == id)
 				{
-					package = package2;
+					package = itemPackage;
 					break;
 				}
 			}
-			bool flag6 = package == null;
-			if (flag6)
+			if (package == null)
 			{
 				throw new Exception(string.Format(MessageTable.GetString(13914), id, project.Name));
 			}
@@ -335,8 +311,7 @@ namespace PackageLoading
 			foreach (ConnectionManagerItem connectionManagerItem in project.ConnectionManagerItems)
 			{
 				ConnectionManager connectionManager = connectionManagerItem.ConnectionManager;
-				bool flag7 = !package.Connections.Contains(connectionManager.Name);
-				if (flag7)
+				if (!package.Connections.Contains(connectionManager.Name))
 				{
 					package.Connections.Join(connectionManager);
 				}
@@ -353,9 +328,8 @@ namespace PackageLoading
 			// its own Project and later changes to the archive file are not seen.
 			Stream stream = new MemoryStream(projectBytes);
 			Project project = Project.OpenProject(stream);
-			foreach (object obj in project.ConnectionManagerItems)
+			foreach (ConnectionManagerItem connectionManagerItem in project.ConnectionManagerItems)
 			{
-				ConnectionManagerItem connectionManagerItem = (ConnectionManagerItem)obj;
 				ConnectionManager connectionManager = connectionManagerItem.ConnectionManager;
 				string name = connectionManager.Name;
 			}
@@ -365,49 +339,42 @@ namespace PackageLoading
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void LoadProjectPackages(string streamName)
 		{
-			bool flag = projectBytes == null;
-			if (flag)
+			if (projectBytes == null)
 			{
 				throw new InvalidOperationException(MessageTable.GetString(13444));
 			}
 			Project project = OpenProject();
-			bool flag2 = !string.IsNullOrEmpty(streamName);
-			bool flag3 = false;
-			foreach (object obj in project.PackageItems)
+			bool streamNameGiven = !string.IsNullOrEmpty(streamName);
+			bool anyItemMatched = false;
+			foreach (PackageItem packageItem in project.PackageItems)
 			{
-				PackageItem packageItem = (PackageItem)obj;
 				// With no stream name every item is indexed; otherwise only items whose StreamName
 				// matches exactly, case included.
-				bool flag4 = !flag2 || !(packageItem.StreamName != streamName);
-				if (flag4)
+				if (!streamNameGiven || packageItem.StreamName == streamName)
 				{
-					flag3 = true;
-					bool flag5 = packageItem == null;
-					if (flag5)
+					anyItemMatched = true;
+					if (packageItem == null)
 					{
 						throw new InvalidOperationException(string.Format(MessageTable.GetString(13790), project.Name));
 					}
-					bool flag6 = packageItem.State != PackageItemState.Untouched;
-					if (flag6)
+					if (packageItem.State != PackageItemState.Untouched)
 					{
 						packageItem.LoadPackage(null);
 					}
 					Package package = packageItem.Package;
-					bool flag7 = package == null;
-					if (flag7)
+					if (package == null)
 					{
 						throw new Exception(string.Format(MessageTable.GetString(13664), packageItem.StreamName, project.Name));
 					}
-					string text;
-					package.SaveToXML(out text, null);
-					XDocument xDocument = XDocument.Parse(text);
+					string packageXml;
+					package.SaveToXML(out packageXml, null);
+					XDocument xDocument = XDocument.Parse(packageXml);
 					packagesByFileName.Add(packageItem.StreamName, xDocument);
 					packagesById.Add(package.ID, xDocument);
 				}
 			}
 			// Throws only when a stream name was given and no item matched it.
-			bool flag8 = flag2 && !flag3;
-			if (flag8)
+			if (streamNameGiven && !anyItemMatched)
 			{
 				throw new ArgumentException(MessageTable.GetString(14048) + streamName + MessageTable.GetString(14098));
 			}
