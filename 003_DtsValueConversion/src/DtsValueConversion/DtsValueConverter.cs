@@ -67,9 +67,7 @@ namespace DtsValueConversion
 
                 case global::Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_FILETIME:
                     {
-                        DateTime d;
-                        d = (DateTime)value;
-                        return d.ToString();
+                        return ((DateTime)value).ToString();
                     }
 
                 // TimeSpan.ToString gives the constant "c" format, such as "01:02:03" or
@@ -77,9 +75,7 @@ namespace DtsValueConversion
                 case global::Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_DBTIME:
                 case global::Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_DBTIME2:
                     {
-                        TimeSpan d;
-                        d = (TimeSpan)value;
-                        return d.ToString();
+                        return ((TimeSpan)value).ToString();
                     }
 
                 // The invariant DateTime format is culture-stable but keeps only whole seconds.
@@ -90,9 +86,7 @@ namespace DtsValueConversion
                 case global::Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_DBTIMESTAMP:
                 case global::Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_DBTIMESTAMP2:
                     {
-                        DateTime t;
-                        t = (DateTime)value;
-                        return t.ToString(global::System.Globalization.CultureInfo.InvariantCulture);
+                        return ((DateTime)value).ToString(global::System.Globalization.CultureInfo.InvariantCulture);
                     }
 
                 // The offset is kept in the text, such as "+02:00", so DateTimeOffset.Parse
@@ -139,9 +133,7 @@ namespace DtsValueConversion
                 // {0x01, 0x02, 0x03} becomes "AQID".
                 case global::Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_BYTES:
                     {
-                        byte[] byteArray;
-                        byteArray = (byte[])value;
-                        return global::System.Convert.ToBase64String(byteArray);
+                        return global::System.Convert.ToBase64String((byte[])value);
                     }
 
                 // IMAGE blobs use the same Base64 form as DT_BYTES and are read whole, with the

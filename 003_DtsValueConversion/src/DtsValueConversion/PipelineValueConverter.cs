@@ -60,23 +60,23 @@ namespace DtsValueConversion {
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_GUID:
                     return ((Guid)value).ToString();
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_NTEXT:
-                    var bloba1 = (BlobColumn)value;
+                    var ntextBlob = (BlobColumn)value;
                     // The whole blob is read from offset 0. DT_NTEXT blobs hold UTF-16 text, as
                     // written by SetBufferValue.
-                    return Encoding.Unicode.GetString(bloba1.GetBlobData(0, (int)bloba1.Length));
+                    return Encoding.Unicode.GetString(ntextBlob.GetBlobData(0, (int)ntextBlob.Length));
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_TEXT:
-                    var bloba2 = (BlobColumn)value;
+                    var textBlob = (BlobColumn)value;
                     // ASCII is used both ways for DT_TEXT. Characters outside 0-127 are turned
                     // into '?' when writing, so they do not round-trip.
-                    return Encoding.ASCII.GetString(bloba2.GetBlobData(0, (int)bloba2.Length));
+                    return Encoding.ASCII.GetString(textBlob.GetBlobData(0, (int)textBlob.Length));
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_BYTES:
                     // A byte-array column holds its bytes, not a blob.
                     return Convert.ToBase64String((byte[])value);
                 case Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_IMAGE:
-                    var bloba3 = (BlobColumn)value;
+                    var imageBlob = (BlobColumn)value;
                     // Binary blobs travel as Base64. For example, the bytes 01 02 03 become
                     // "AQID", and SetBufferValue decodes them with FromBase64String.
-                    return Convert.ToBase64String(bloba3.GetBlobData(0, (int)bloba3.Length));
+                    return Convert.ToBase64String(imageBlob.GetBlobData(0, (int)imageBlob.Length));
                 default:
                     throw new ArgumentOutOfRangeException();
             }
