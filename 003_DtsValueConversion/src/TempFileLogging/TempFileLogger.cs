@@ -22,14 +22,12 @@ namespace TempFileLogging
             try
             {
                 // hold a lock to manage concurrency
-                string tableName;
-                tableName = name;
                 string stagingDir;
                 // name is combined directly with the temp path, so a name containing directory
                 // parts or invalid path characters lands elsewhere or fails into the catch.
                 stagingDir = Path.GetTempPath();
                 string loggingFileName;
-                loggingFileName = Path.Combine(stagingDir, tableName);
+                loggingFileName = Path.Combine(stagingDir, name);
                 // Callers must share the same syncRoot object for the delete and the append to act
                 // as one step. A null syncRoot throws and ends up in the catch.
                 lock (syncRoot)

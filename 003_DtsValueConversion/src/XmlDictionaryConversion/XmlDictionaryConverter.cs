@@ -34,15 +34,13 @@ namespace XmlDictionaryConversion
 			{
 				throw new System.ArgumentNullException(StringResources.StringLookup.GetString(808));
 			}
-			System.Xml.Linq.XName rootName = (System.Xml.Linq.XName)StringResources.StringLookup.GetString(930);
-			System.Collections.Generic.Dictionary<string, string> entries = data;
+			System.Xml.Linq.XName rootName = StringResources.StringLookup.GetString(930);
 			if (_entrySelector == null)
 			{
 				_entrySelector = new System.Func<System.Collections.Generic.KeyValuePair<string, string>, System.Xml.Linq.XElement>(CreateEntryElement);
 			}
-			System.Xml.Linq.XElement root = new System.Xml.Linq.XElement(rootName, System.Linq.Enumerable.Select(entries, _entrySelector));
-			string xml = root.ToString();
-			return xml;
+			System.Xml.Linq.XElement root = new System.Xml.Linq.XElement(rootName, System.Linq.Enumerable.Select(data, _entrySelector));
+			return root.ToString();
 		}
 		
 		public static System.Collections.Generic.Dictionary<string, string> FromXmlString(string xml)
@@ -55,40 +53,36 @@ namespace XmlDictionaryConversion
 			System.Xml.Linq.XElement root = System.Xml.Linq.XElement.Parse(xml);
 			// Descendants also finds entry elements nested below other elements, not only direct
 			// children.
-			System.Collections.Generic.IEnumerable<System.Xml.Linq.XElement> entries = root.Descendants((System.Xml.Linq.XName)StringResources.StringLookup.GetString(1108));
+			System.Collections.Generic.IEnumerable<System.Xml.Linq.XElement> entries = root.Descendants(StringResources.StringLookup.GetString(1108));
 			if (_keySelector == null)
 			{
 				_keySelector = new System.Func<System.Xml.Linq.XElement, string>(GetKey);
 			}
-			System.Func<System.Xml.Linq.XElement, string> keySelector = _keySelector;
 			if (_valueSelector == null)
 			{
 				_valueSelector = new System.Func<System.Xml.Linq.XElement, string>(GetValue);
 			}
 			// ToDictionary throws on a repeated key or on an entry with no key attribute; a
 			// missing value attribute gives a null value.
-			System.Collections.Generic.Dictionary<string, string> data = System.Linq.Enumerable.ToDictionary(entries, keySelector, _valueSelector);
-			return data;
+			return System.Linq.Enumerable.ToDictionary(entries, _keySelector, _valueSelector);
 		}
 		
 		private static System.Xml.Linq.XElement CreateEntryElement(System.Collections.Generic.KeyValuePair<string, string> entry)
 		{
-			System.Xml.Linq.XAttribute keyAttribute = new System.Xml.Linq.XAttribute((System.Xml.Linq.XName)StringResources.StringLookup.GetString(8), entry.Key);
+			System.Xml.Linq.XAttribute keyAttribute = new System.Xml.Linq.XAttribute(StringResources.StringLookup.GetString(8), entry.Key);
 			// A null value writes no value attribute, which FromXmlString reads back as null.
-			System.Xml.Linq.XAttribute valueAttribute = entry.Value == null ? null : new System.Xml.Linq.XAttribute((System.Xml.Linq.XName)StringResources.StringLookup.GetString(1142), entry.Value);
-			return new System.Xml.Linq.XElement((System.Xml.Linq.XName)StringResources.StringLookup.GetString(1108), keyAttribute, valueAttribute);
+			System.Xml.Linq.XAttribute valueAttribute = entry.Value == null ? null : new System.Xml.Linq.XAttribute(StringResources.StringLookup.GetString(1142), entry.Value);
+			return new System.Xml.Linq.XElement(StringResources.StringLookup.GetString(1108), keyAttribute, valueAttribute);
 		}
 		
 		private static string GetKey(System.Xml.Linq.XElement element)
 		{
-			string key = (string)element.Attribute((System.Xml.Linq.XName)StringResources.StringLookup.GetString(8));
-			return key;
+			return (string)element.Attribute(StringResources.StringLookup.GetString(8));
 		}
 		
 		private static string GetValue(System.Xml.Linq.XElement element)
 		{
-			string value = (string)element.Attribute((System.Xml.Linq.XName)StringResources.StringLookup.GetString(1142));
-			return value;
+			return (string)element.Attribute(StringResources.StringLookup.GetString(1142));
 		}
 		
 		static XmlDictionaryConverter()
