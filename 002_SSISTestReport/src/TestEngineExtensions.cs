@@ -605,8 +605,8 @@ namespace SSIS.Test.Report
                 // The repository row leaves the test count and coverage blank. Only package and
                 // executable rows carry numbers, so rows indent visually by which column is
                 // filled.
-                string repositoriesHtml = CreateHtmlCoverageRow(repositoryName, packageName, executablePath, testCount, string.Empty, details);
-                html.Append(repositoriesHtml);
+                string repositoryRow = CreateHtmlCoverageRow(repositoryName, packageName, executablePath, testCount, string.Empty, details);
+                html.Append(repositoryRow);
 
                 foreach (PackageTestCoverage package in coverage.PackagesCoverage)
                 {
@@ -621,9 +621,9 @@ namespace SSIS.Test.Report
                     percentCoverage = package.TestsCoverage.ToString(CultureInfo.InvariantCulture);
 
                     details = package.GetDetails();
-                    string repositoryBuilder = CreateHtmlCoverageRow(string.Empty, packageName, executablePath, testCount,
+                    string packageRow = CreateHtmlCoverageRow(string.Empty, packageName, executablePath, testCount,
                                                                      percentCoverage + "%", details);
-                    html.Append(repositoryBuilder);
+                    html.Append(packageRow);
                     foreach (ExecutableTestCoverage executable in package.ExecutablesCoverage)
                     {
                         repositoryName = string.Empty;
@@ -635,9 +635,9 @@ namespace SSIS.Test.Report
 
                         details = executable.GetDetails();
 
-                        string packagesBuilder = CreateHtmlCoverageRow(repositoryName, packageName, executablePath, testCount,
+                        string executableRow = CreateHtmlCoverageRow(repositoryName, packageName, executablePath, testCount,
                                                                        percentCoverage, details);
-                        html.Append(packagesBuilder);
+                        html.Append(executableRow);
                     }
                 }
             }

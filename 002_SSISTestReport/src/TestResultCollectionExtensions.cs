@@ -55,8 +55,8 @@ namespace SSIS.Test.Report {
       html.Append("<table>");
       html.Append(CreateHeader(true));
 
-      var gifConverter = new SuccessImageConverter();
-      var jpegConverter = new TestOutcomeConverter();
+      var yesNoConverter = new SuccessImageConverter();
+      var outcomeConverter = new TestOutcomeConverter();
       // The loop index i links a row's details link to that result's hidden exception and error
       // blocks, so it must be the same value in both places. Each id is unique only within one
       // table.
@@ -75,16 +75,16 @@ namespace SSIS.Test.Report {
         html.Append("<td title=\"" + result.TestOutcome + "\">");
         // Outcome and phase images are inlined as base64 data URIs, so the saved page needs no
         // separate image files.
-        html.Append("<img src=\"data:image/png;base64," + jpegConverter.ConvertToBase64(result.TestOutcome) + "\" alt=\"" + result.TestOutcome + "\" />");
+        html.Append("<img src=\"data:image/png;base64," + outcomeConverter.ConvertToBase64(result.TestOutcome) + "\" alt=\"" + result.TestOutcome + "\" />");
         html.Append("</td>");
         html.Append("<td title=\"" + result.IsSetupSuccess + "\">");
-        html.Append("<img src=\"data:image/png;base64," + gifConverter.ConvertToBase64(result.IsSetupSuccess) + "\" alt=\"" + result.IsSetupSuccess + "\" />");
+        html.Append("<img src=\"data:image/png;base64," + yesNoConverter.ConvertToBase64(result.IsSetupSuccess) + "\" alt=\"" + result.IsSetupSuccess + "\" />");
         html.Append("</td>");
         html.Append("<td title=\"" + result.IsVerificationSuccess + "\">");
-        html.Append("<img src=\"data:image/png;base64," + gifConverter.ConvertToBase64(result.IsVerificationSuccess) + "\" alt=\"" + result.IsVerificationSuccess + "\" />");
+        html.Append("<img src=\"data:image/png;base64," + yesNoConverter.ConvertToBase64(result.IsVerificationSuccess) + "\" alt=\"" + result.IsVerificationSuccess + "\" />");
         html.Append("</td>");
         html.Append("<td title=\"" + result.IsTeardownSuccess + "\">");
-        html.Append("<img src=\"data:image/png;base64," + gifConverter.ConvertToBase64(result.IsTeardownSuccess) + "\" alt=\"" + result.IsTeardownSuccess + "\" />");
+        html.Append("<img src=\"data:image/png;base64," + yesNoConverter.ConvertToBase64(result.IsTeardownSuccess) + "\" alt=\"" + result.IsTeardownSuccess + "\" />");
         html.Append("</td>");
         html.Append("<td>");
         html.Append(result.StartedAt.ToString(CultureInfo.CurrentCulture));
